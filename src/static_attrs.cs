@@ -67,3 +67,78 @@ public static class AllPossibleStaticShit {
 		return ret_value;
 	}
 }
+
+/// <summary>
+/// The game's shared state, read and written by every script.
+/// </summary>
+public static class STATIC_ATTR {
+
+	public static SoundButtons SoundButtons;
+	public static BuySound BuySound;
+	public static TasksAchieves TasksAchieves;
+	public static float sound = 1;
+
+	public static int level = 1, max_level = 1, timetravel_level = 1;
+	public static double money, total_coins_collected, click_damage_SHOW, total_dps_show;
+	public static int gems;
+	public static Vector2 money_text_position;
+	public static float smash_multiplier;
+	public static int buff_activated_flag, always_continue_flag, just_ucheck_show_warnings_flag;
+	public static int show_warnings_flag = 1;
+
+	// TASKS
+	public static int[] current_tasks_StringsIndexes = new int[3];
+	public static double[] current_tasks_Values = new double[3];
+	public static double[] necessary_tasks_Values = new double[3];
+	public static int[] tasks_complete_flags = new int[3];
+	public static double[] tasks_reward = new double[3];
+
+	// ACHIEVEMENTS
+	public static int total_monsters_killed, achvmnt_BossesDefeated, achvmnt_maxlevel, achvmnt_CriticalHitsCount, achvmnt_TapsTotal;
+	public static int achvmnt_SoldiersUpgradesCount, achvmnt_ResetWorldCount, achvmnt_TasksComplete, achvmnt_chestsOpen;
+	public static int achvmnt_BonusesCatched, achvmnt_BoomsUsed, achvmnt_FreeBoostUsed;
+	public static double achvmnt_sunstonesTotalCollected, achvmnt_TapDamageMaxAtOnce, achvmnt_PplDPSMax;
+	public static float achvmnt_SpendTimeInGame;
+
+	// SUNSTONES
+	public static double sunstones;
+	public static int sunstone_tap_damage_level, sunstone_ppl_damage_level, sunstone_crit_damage_level, sunstone_coin_drop_level;
+	public static int sunstone_chest_chance_level, sunstone_less_bosshp_level, sunstone_hearts_maximum_bonus, sunstone_startlevelafterreborn_level;
+	public static int sunstone_duration_smash_level, sunstone_duration_vorpalsword_level, sunstone_duration_call2arms_level, sunstone_duration_rainOfBlades_level;
+	public static int sunstone_duration_rainOfGold_level, sunstone_duration_cashMagnet_level, sunstone_duration_fury_level, sunstone_duration_bannerOfLight_level;
+	public static int sunstone_cooldown_smash_level, sunstone_cooldown_vorpalsword_level, sunstone_cooldown_call2arms_level, sunstone_cooldown_rainOfBlades_level;
+	public static int sunstone_cooldown_wrathOfSky_level, sunstone_cooldown_rainOfGold_level, sunstone_cooldown_cashMagnet_level;
+
+	// Each plate level adds 1%.
+	public static double sunstone_tap_damage_mltpr { get { return 1 + sunstone_tap_damage_level * 0.01; } }
+	public static double sunstone_ppl_damage_mltpr { get { return 1 + sunstone_ppl_damage_level * 0.01; } }
+	public static double sunstone_coin_drop_mltpr { get { return 1 + sunstone_coin_drop_level * 0.01; } }
+
+	static string[] suffixes = new string[]{ "", "K", "M", "B", "T" };
+
+	/// <summary>
+	/// Under 1000 the whole number; from 1000 up the value in thousands with two decimals and a suffix:
+	/// K, M, B, T, then aa, ab, ... ("1.50K", "2.35M").
+	/// </summary>
+	public static string double_to_string (double value) {
+		if (value < 1000) return value.ToString ("0");
+		int thousands = 0;
+		while (value >= 1000) {
+			value /= 1000;
+			thousands ++;
+		}
+		if (thousands < suffixes.Length) return value.ToString ("0.00") + suffixes [thousands];
+		int letters = thousands - suffixes.Length;
+		return value.ToString ("0.00") + (char)('a' + letters / 26) + (char)('a' + letters % 26);
+	}
+
+	public static void doubleToString2 (double value, ref UnityEngine.UI.Text text) {
+		text.text = double_to_string (value);
+	}
+
+	public static void play_sound (AudioSource audio_source, AudioClip clip) {
+		audio_source.clip = clip;
+		audio_source.volume = sound;
+		audio_source.Play ();
+	}
+}

@@ -19,6 +19,7 @@ public class timeline : MonoBehaviour {
 	void Start () {
 		line = GetComponent<LineRenderer> ();
 		all_time = time;
+		end_coord_x = start_coord_x - base_x; // the bar starts base_x long, left of start_coord_x
 		line.SetPosition (0, new Vector3 (start_coord_x, -2.3f, 0));
 		line.SetPosition (1, new Vector3 (end_coord_x, -2.3f, 0));
 		start_x = start_coord_x;

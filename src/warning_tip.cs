@@ -46,5 +46,7 @@ public class warning_tip : MonoBehaviour {
 	}
 
 	void set_text () {
+		if (STATIC_ATTR.show_warnings_flag == 1) txt.text = "Tips: ON";
+		else if (STATIC_ATTR.show_warnings_flag == 0) txt.text = "Tips: OFF";
 	}
 }

@@ -1,9 +1,14 @@
 using UnityEngine;
 
-public class Mercenaries2 : MonoBehaviour {
+public class Mercenaries : MonoBehaviour {
 	
 	public int[] mercs_incarnation_changed = new int[17];
 	public static int[] mercs_incarnation = new int[17];
+
+	public static double mercs_totaldamagemltpr = 1, totaldamageONBOSSESmltpr = 1, crit_mltpr = 1;
+	public static double coins_FromAllmltpr = 1, coins_FromBossesAndChestsmltpr = 1;
+	public static float crit_chance = 0;
+	public static int merc_damageOFF_flag = 0;
 
 	// Use this for initialization
 	void Start () {
