@@ -104,4 +104,26 @@ public class WorldTests : GameTest
 		Assert.Equal ("7.00%", text ("critical_chance"));
 		Assert.Equal (new[]{ "10.00K", "1.00K", "2.50T" }, new[]{ text ("click_damage"), text ("heroes_damage"), text ("total_dps") });
 	}
+
+	[Fact]
+	public void damage_numbers_float_fade_and_return_to_the_pool ()
+	{
+		var shower = get<tap_dmg_shower> ("tap_damage");
+		shower.generate_damage_text (1234);
+		var number = shower.transform.GetChild (0).gameObject;
+		wait (0.5f);
+		Assert.Equal ("1.23K", number.GetComponent<UnityEngine.UI.Text> ().text);
+		Assert.Equal (0.5f, number.GetComponent<UnityEngine.UI.Text> ().color.a, 1);
+		Assert.NotEqual (shower.transform.position, number.transform.position);
+		wait (0.6f);
+		Assert.False (number.activeSelf);
+
+		shower.generate_crit_damage_text (50);
+		shower.generate_damage_text (999);
+		Assert.Same (number, shower.transform.GetChild (1).gameObject);
+		Assert.Equal (2, shower.transform.childCount);
+		wait (0.02f);
+		Assert.Equal ("999", number.GetComponent<UnityEngine.UI.Text> ().text);
+		Assert.Equal (1234, STATIC_ATTR.achvmnt_TapDamageMaxAtOnce);
+	}
 }
