@@ -81,24 +81,16 @@ public static class Program
 	{
 		string owner = target.Substring (0, target.IndexOf ('.'));
 		string field_name = target.Substring (owner.Length + 1).Split ('[') [0];
-		Type type = typeof(STATIC_ATTR).Assembly.GetType (owner);
 		object instance = null;
-		if (type == null) {
+		FieldInfo field = typeof(STATIC_ATTR).Assembly.GetType (owner)?.GetField (field_name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
+		if (field == null) {
 			instance = find (owner).GetComponents<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetField (field_name, ALL) != null);
-			type = instance?.GetType () ?? throw new Exception ("no script on " + owner + " has " + field_name);
+			field = instance?.GetType ().GetField (field_name, ALL) ?? throw new Exception ("no field " + field_name + " on " + owner);
 		}
-		FieldInfo field = type.GetField (field_name, ALL);
-		PropertyInfo property = field == null ? type.GetProperty (field_name, ALL) : null;
-		if (field == null && property == null) throw new Exception (owner + " has no " + field_name);
-		Type value_type = field != null ? field.FieldType : property.PropertyType;
-		if (target.EndsWith ("]")) {
-			var array = (Array)field.GetValue (instance);
-			array.SetValue (Convert.ChangeType (value, value_type.GetElementType ()), int.Parse (target.Split ('[') [1].TrimEnd (']')));
-		} else if (field != null) {
-			field.SetValue (instance, Convert.ChangeType (value, value_type));
-		} else {
-			property.SetValue (instance, Convert.ChangeType (value, value_type));
-		}
+		if (target.EndsWith ("]"))
+			((Array)field.GetValue (instance)).SetValue (Convert.ChangeType (value, field.FieldType.GetElementType ()), int.Parse (target.Split ('[') [1].TrimEnd (']')));
+		else
+			field.SetValue (instance, Convert.ChangeType (value, field.FieldType));
 	}
 
 	static System.Collections.Generic.IEnumerable<GameObject> tree (GameObject obj)
