@@ -32,15 +32,6 @@ namespace UnityEngine
 			return (T)map [original];
 		}
 
-		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			T copy = Instantiate (original);
-			Transform transform = (copy as GameObject ?? ((Component)(Object)copy).gameObject).transform;
-			transform.position = position;
-			transform.rotation = rotation;
-			return copy;
-		}
-
 		/// <summary>Active objects, or the components of active objects, of that type.</summary>
 		public static T[] FindObjectsOfType<T> () where T : Object
 		{
