@@ -29,7 +29,7 @@ public static class Program
 			try {
 				command (words);
 			} catch (Exception e) {
-				Console.WriteLine ("error in '" + line + "': " + e.Message);
+				Console.WriteLine ("error in '" + line + "': " + (e.InnerException ?? e).Message);
 			}
 		}
 	}
@@ -38,7 +38,7 @@ public static class Program
 	{
 		switch (words [0]) {
 		case "wait":
-			for (float left = float.Parse (words [1]); left > 1e-5f; left -= Time.fixedDeltaTime) Engine.Frame (Math.Min (left, Time.fixedDeltaTime));
+			Engine.Run (float.Parse (words [1]));
 			break;
 		case "tap":
 			Engine.Tap (new Vector2 (float.Parse (words [1]), float.Parse (words [2])));

@@ -36,10 +36,7 @@ public abstract class GameTest
 
 	static object copy (object value) { return value is Array array ? array.Clone () : value; }
 
-	protected static void wait (float seconds)
-	{
-		for (; seconds > 1e-5f; seconds -= Time.fixedDeltaTime) Engine.Frame (Math.Min (seconds, Time.fixedDeltaTime));
-	}
+	protected static void wait (float seconds) { Engine.Run (seconds); }
 
 	protected static GameObject find (string name) { return Engine.Find (name); }
 
