@@ -104,7 +104,8 @@ public static class Scene
 			plates [plates.Count - 1].base_upgrade_price = 10;
 			plates [plates.Count - 1].base_bonus = 1;
 		}
-		make ("sunstones", null, typeof(Text), typeof(sunstones_shop)).GetComponent<sunstones_shop> ().sunstones_count = Engine.Find ("sunstones").GetComponent<Text> ();
+		var balance = make ("sunstones", null, typeof(Text), typeof(sunstones_shop));
+		balance.GetComponent<sunstones_shop> ().sunstones_count = balance.GetComponent<Text> ();
 		make ("sunstone_hint", null, typeof(Text), typeof(sunstonesavailability_text));
 
 		// TAP DAMAGE
