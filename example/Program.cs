@@ -51,11 +51,13 @@ public static class Program
 			Engine.Collide (find (words [1]), find (words [2]));
 			break;
 		case "press":
-			foreach (MonoBehaviour script in find (words [1]).GetComponents<MonoBehaviour> ()) {
-				MethodInfo method = script.GetType ().GetMethod (words [2], ALL);
+			Type type = Engine.Find (words [1]) == null ? typeof(STATIC_ATTR).Assembly.GetType (words [1]) : null;
+			foreach (object script in type != null ? new object[]{ null } : find (words [1]).GetComponents<MonoBehaviour> ()) {
+				MethodInfo method = (type ?? script.GetType ()).GetMethod (words [2], ALL);
 				if (method == null) continue;
 				object[] args = method.GetParameters ().Select ((p, i) => i + 3 < words.Length ? Convert.ChangeType (words [i + 3], p.ParameterType) : p.DefaultValue).ToArray ();
-				method.Invoke (script, args);
+				object result = method.Invoke (script, args);
+				if (method.ReturnType != typeof(void)) Console.WriteLine (words [2] + ": " + text_of (result));
 				return;
 			}
 			throw new Exception ("no script there has " + words [2]);
@@ -63,6 +65,11 @@ public static class Program
 			set (words [1], words [2]);
 			break;
 		case "show":
+			if (words.Length > 1 && words [1].Contains (".")) {
+				object instance;
+				Console.WriteLine (words [1] + ": " + text_of (field_of (words [1], out instance).GetValue (instance)));
+				break;
+			}
 			foreach (GameObject obj in words.Length > 1 ? tree (find (words [1])) : UnityEngine.Object.FindObjectsOfType<GameObject> ()) Console.WriteLine (describe (obj));
 			break;
 		default:
@@ -77,20 +84,31 @@ public static class Program
 	}
 
 	/// <summary>TARGET is Type.field, Type.field[i] (a static) or NAME.field[i] (a script on the object NAME).</summary>
-	static void set (string target, string value)
+	static FieldInfo field_of (string target, out object instance)
 	{
 		string owner = target.Substring (0, target.IndexOf ('.'));
 		string field_name = target.Substring (owner.Length + 1).Split ('[') [0];
-		object instance = null;
+		instance = null;
 		FieldInfo field = typeof(STATIC_ATTR).Assembly.GetType (owner)?.GetField (field_name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
-		if (field == null) {
-			instance = find (owner).GetComponents<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetField (field_name, ALL) != null);
-			field = instance?.GetType ().GetField (field_name, ALL) ?? throw new Exception ("no field " + field_name + " on " + owner);
-		}
+		if (field != null) return field;
+		instance = Engine.Find (owner)?.GetComponents<MonoBehaviour> ().FirstOrDefault (s => s.GetType ().GetField (field_name, ALL) != null);
+		return instance?.GetType ().GetField (field_name, ALL) ?? throw new Exception ("no static or object field named " + target);
+	}
+
+	static void set (string target, string value)
+	{
+		object instance;
+		FieldInfo field = field_of (target, out instance);
 		if (target.EndsWith ("]"))
 			((Array)field.GetValue (instance)).SetValue (Convert.ChangeType (value, field.FieldType.GetElementType ()), int.Parse (target.Split ('[') [1].TrimEnd (']')));
 		else
 			field.SetValue (instance, Convert.ChangeType (value, field.FieldType));
+	}
+
+	/// <summary>A value on one line; an array's elements separated by spaces.</summary>
+	static string text_of (object value)
+	{
+		return value is Array array ? string.Join (" ", array.Cast<object> ()) : Convert.ToString (value);
 	}
 
 	static System.Collections.Generic.IEnumerable<GameObject> tree (GameObject obj)

@@ -79,7 +79,8 @@ public static class STATIC_ATTR {
 	public static float sound = 1;
 
 	public static int level = 1, max_level = 1, timetravel_level = 1;
-	public static double money, total_coins_collected, click_damage_SHOW, total_dps_show;
+	public static double money, total_coins_collected, total_dps_show;
+	public static double click_damage_SHOW = AllPossibleStaticShit.get_tapdamage_value (0);
 	public static int gems;
 	public static Vector2 money_text_position;
 	public static float smash_multiplier;
@@ -118,12 +119,12 @@ public static class STATIC_ATTR {
 
 	/// <summary>
 	/// Under 1000 the whole number; from 1000 up the value in thousands with two decimals and a suffix:
-	/// K, M, B, T, then aa, ab, ... ("1.50K", "2.35M").
+	/// K, M, B, T, then aa, ab, ... ("1.50K", "2.35M"); what would round to "1000.00" takes the next suffix.
 	/// </summary>
 	public static string double_to_string (double value) {
 		if (value < 1000) return value.ToString ("0");
 		int thousands = 0;
-		while (value >= 1000) {
+		while (System.Math.Round (value, 2, System.MidpointRounding.AwayFromZero) >= 1000) {
 			value /= 1000;
 			thousands ++;
 		}

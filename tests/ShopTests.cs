@@ -62,6 +62,9 @@ public class ShopTests : GameTest
 		STATIC_ATTR.sunstones = 123456;
 		wait (0.02f);
 		Assert.Equal ("123.46K", text ("sunstones"));
+		STATIC_ATTR.sunstones = 999999925;
+		wait (0.02f);
+		Assert.Equal ("1.00B", text ("sunstones"));
 	}
 
 	[Fact]

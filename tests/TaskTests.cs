@@ -34,7 +34,7 @@ public class TaskTests : GameTest
 	}
 
 	[Fact]
-	public void a_new_task_is_none_held_and_not_the_free_boost_while_a_buff_is_on ()
+	public void a_new_task_has_a_target_and_is_none_held_nor_the_free_boost_while_a_buff_is_on ()
 	{
 		STATIC_ATTR.current_tasks_StringsIndexes = new int[]{ 1, 2, 3 };
 		STATIC_ATTR.buff_activated_flag = 1;
@@ -42,6 +42,7 @@ public class TaskTests : GameTest
 			int old = STATIC_ATTR.current_tasks_StringsIndexes [0];
 			tasks.generate_new_task (0);
 			Assert.DoesNotContain (STATIC_ATTR.current_tasks_StringsIndexes [0], new[]{ old, 2, 3, 8 });
+			Assert.True (STATIC_ATTR.necessary_tasks_Values [0] > 0);
 		}
 	}
 
