@@ -91,7 +91,7 @@ public static class Scene
 		}
 		make ("timetravel_anim", null, typeof(timetravel_anim_renew));
 
-		// SUNSTONE SHOP, after the skills: duration and cooldown prices read their timers
+		// SUNSTONE SHOP
 		var plates = new List<sunstone_plates> ();
 		foreach (int index in new int[]{ 0, 1, 2, 3, 4, 5, 6, 7, 15, 22 }) {
 			var plate = make ("plate_" + index, null, typeof(sunstone_plates));

@@ -30,8 +30,8 @@ public class timer_for_tapskills : MonoBehaviour
 													Если == 2, то партиклы уже вкл. */
 	
 	
-	// Use this for initialization
-	void Start ()
+	// Use this for initialization: in Awake, as the plates read these in their Start
+	void Awake ()
 	{
 		Timers_duration [0] = 30;
 		Timers_duration [1] = 30;
@@ -73,9 +73,8 @@ public class timer_for_tapskills : MonoBehaviour
 						// Taps at world y -1.775 or lower never shorten cooldowns.
 						if(check_cursor.y > -1.775f) {
 							if(check_cursor.y > 7.25f && check_cursor.x > 1900 * -0.001f && check_cursor.x< 1900 * 0.001f) {
-								// break leaves the whole loop, so the timers after i skip every
-								// update this frame.
-								break; // защита, где по ту сторону тайм трэвел/кольца которых не видно в игре для сохр. позитивного эффекта
+								// continue skips only this timer; the timers after i still update.
+								continue; // защита, где по ту сторону тайм трэвел/кольца которых не видно в игре для сохр. позитивного эффекта
 							}
 							// One second per tap. A counter pushed below 0 moves to the next stage
 							// on a later frame.

@@ -45,6 +45,10 @@ public class ShopTests : GameTest
 	[Fact]
 	public void duration_and_cooldown_prices_reach_their_target_at_their_skills_timers ()
 	{
+		// Unity starts scripts in no set order: the timers are there for a plate's Start from Awake on
+		System.Array.Clear (timer_for_tapskills.Timers_duration, 0, 10);
+		new GameObject ("skill_timers_again", typeof(timer_for_tapskills)).SetActive (false);
+		Assert.Equal (30, timer_for_tapskills.Timers_duration [2]);
 		STATIC_ATTR.sunstone_duration_smash_level = 300; // smash lasts 30 s: 300 levels
 		STATIC_ATTR.sunstone_cooldown_smash_level = 840; // smash cools 1200 s: 0.7 of it
 		wait (0.02f);

@@ -42,11 +42,14 @@ public class SkillTests : GameTest
 		current [6] = 100;
 		wait (1f);
 		Assert.Equal (100f, current [6]);
+		Engine.Click (find ("ring_7"));
+		wait (0.02f); // ring 7 runs its 30 s through every tap below
 		foreach (var point in new[]{ new Vector2 (0, 0), new Vector2 (0, -1.8f), new Vector2 (0, 7.5f) }) {
 			Engine.Tap (point);
 			wait (0.02f);
 		}
 		Assert.Equal (99f, current [6]);
+		Assert.Equal (29.94f, current [7], 3);
 	}
 
 	[Fact]
