@@ -61,6 +61,8 @@ public class dropgem : MonoBehaviour {
 			// Reset flight state before recycling so a reused gem starts falling normally.
 			fly_to_moneytext_flag = 0;
 			rigid.gravityScale = 1.0f;
+			rigid.velocity = Vector2.zero;
+			rigid.angularVelocity = 0;
 			coll.isTrigger = false;
 			live_timer = Random.Range (8.0f, 12.0f);
 			STATIC_ATTR.gems ++;

@@ -101,7 +101,7 @@ public class sunstone_plates : MonoBehaviour
         if (prev_skill_level != skill_level)
         {
             prev_skill_level = skill_level;
-            price_of_next_upgrade = countPriceOfNextUpgrade();
+            price_of_next_upgrade = Math.Round(countPriceOfNextUpgrade(), MidpointRounding.AwayFromZero); // charged as shown
             update_price_text();
             update_current_bonus_text();
         }
@@ -116,7 +116,7 @@ public class sunstone_plates : MonoBehaviour
         if (prev_skill_level != skill_level)
         {
             prev_skill_level = skill_level;
-            price_of_next_upgrade = countPriceOfNextUpgrade();
+            price_of_next_upgrade = Math.Round(countPriceOfNextUpgrade(), MidpointRounding.AwayFromZero); // charged as shown
             update_price_text();
             update_current_bonus_text();
         }

@@ -10,6 +10,7 @@ namespace UnityEngine
 
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 
+		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public static Vector2 right { get { return new Vector2 (1, 0); } }
 		public static Vector2 up { get { return new Vector2 (0, 1); } }
 

@@ -19,9 +19,12 @@ public class ShopTests : GameTest
 		Assert.Equal ("+1%", text ("plate_0/bonus"));
 		Assert.True (played ("buy_sound", "buy"));
 
-		STATIC_ATTR.sunstones = 1;
+		STATIC_ATTR.sunstones = 17; // the price shown is the price charged
 		find ("plate_0").SendMessage ("buy_skill");
-		Assert.Equal (1, STATIC_ATTR.sunstone_tap_damage_level);
+		Assert.Equal (2, STATIC_ATTR.sunstone_tap_damage_level);
+		Assert.Equal (0, STATIC_ATTR.sunstones);
+		find ("plate_0").SendMessage ("buy_skill");
+		Assert.Equal (2, STATIC_ATTR.sunstone_tap_damage_level);
 		Assert.True (played ("sound_buttons", "button_click"));
 	}
 

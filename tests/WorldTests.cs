@@ -55,6 +55,7 @@ public class WorldTests : GameTest
 
 		gem.transform.position = new Vector3 (0, 0, 0);
 		gem.SetActive (true);
+		Assert.InRange (get<Rigidbody2D> ("gem").velocity.y, 7f, 12f); // a new toss, none of the last
 		wait (7.9f);
 		Assert.True (gem.activeSelf);
 		wait (5f);
