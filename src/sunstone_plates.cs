@@ -138,47 +138,40 @@ public class sunstone_plates : MonoBehaviour
                 // WE COUNT TOTAL NUMBER GIVEN THE PRICE OF THE LAST AFFORDABLE PLATES
                 double exponent_for_sunstonplates_0 = 1000; // we are setting base for our exponent right here
                 double expFACTOR_0 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_0);
-                double upgrade_price_currenttapdmg_0 = base_upgrade_price * Math.Pow(expFACTOR_0, skill_level); // this gives our next line's price                
-                return upgrade_price_currenttapdmg_0;
+                return base_upgrade_price * Math.Pow(expFACTOR_0, skill_level); // this gives our next line's price                
 
             case 1: // ppl dmg
                 double exponent_for_sunstonplates_1 = 1000;
                 double expFACTOR_1 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_1);
-                double upgrade_price_currenttapdmg_1 = base_upgrade_price * Math.Pow(expFACTOR_1, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_1;
+                return base_upgrade_price * Math.Pow(expFACTOR_1, skill_level); // this gives our next line's price
 
             case 2: // critical damage
                 double exponent_for_sunstonplates_2 = 1000;
                 double expFACTOR_2 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_2);
-                double upgrade_price_currenttapdmg_2 = base_upgrade_price * Math.Pow(expFACTOR_2, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_2;
+                return base_upgrade_price * Math.Pow(expFACTOR_2, skill_level); // this gives our next line's price
 
             case 3: // gold from mobs
                 double exponent_for_sunstonplates_3 = 1000;
                 double expFACTOR_3 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_3);
-                double upgrade_price_currenttapdmg_3 = base_upgrade_price * Math.Pow(expFACTOR_3, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_3;
+                return base_upgrade_price * Math.Pow(expFACTOR_3, skill_level); // this gives our next line's price
 
             case 4: // chest spawn chance. MAX HAS TO BE sunstone_chest_chance_level < 50
                 double exponent_for_sunstonplates_4 = 500;
                 double expFACTOR_4 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4500, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_4);
-                double upgrade_price_currenttapdmg_4 = base_upgrade_price * Math.Pow(expFACTOR_4, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_4;
+                return base_upgrade_price * Math.Pow(expFACTOR_4, skill_level); // this gives our next line's price
 
             case 5: // less boss hp. MAX HAS TO BE sunstone_less_bosshp_level < 50 
                 // A smaller exponent makes the curve steeper; here the target price is reached at
                 // level 50, which matches the purchase cap.
                 double exponent_for_sunstonplates_5 = 50; // there's only max 50 levels
                 double expFACTOR_5 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_5);
-                double upgrade_price_currenttapdmg_5 = base_upgrade_price * Math.Pow(expFACTOR_5, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_5;
+                return base_upgrade_price * Math.Pow(expFACTOR_5, skill_level); // this gives our next line's price
 
             case 6: // hearts. MAX HAS TO BE sunstone_hearts_maximum_bonus < 9
                 // The target price is reached at level 9, the cap for this plate.
                 double exponent_for_sunstonplates_6 = 9; // there's only max 9 levels
                 double expFACTOR_6 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(3500, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_6);
-                double upgrade_price_currenttapdmg_6 = base_upgrade_price * Math.Pow(expFACTOR_6, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_6;
+                return base_upgrade_price * Math.Pow(expFACTOR_6, skill_level); // this gives our next line's price
 
             // Duration plates scale their curve by the base skill duration times 10, so skills
             // with longer base timers get flatter price curves.
@@ -200,8 +193,7 @@ public class sunstone_plates : MonoBehaviour
                 // the factor and price are no longer finite.
                 double exponent_for_sunstonplates_7_14 = skill_base * 10;
                 double expFACTOR_7_14 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4500, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_7_14);
-                double upgrade_price_currenttapdmg_7_14 = base_upgrade_price * Math.Pow(expFACTOR_7_14, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_7_14;
+                return base_upgrade_price * Math.Pow(expFACTOR_7_14, skill_level); // this gives our next line's price
             
             case 15: case 16: case 17: case 18: case 19: case 20: case 21: // skill cooldowns
                 switch (plate_index)
@@ -219,14 +211,12 @@ public class sunstone_plates : MonoBehaviour
                 // second cooldown reaches the target price at level 420.
                 double exponent_for_sunstonplates_15_21 = skill_cd * 0.7;
                 double expFACTOR_15_21 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_15_21);
-                double upgrade_price_currenttapdmg_15_21 = base_upgrade_price * Math.Pow(expFACTOR_15_21, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_15_21;
+                return base_upgrade_price * Math.Pow(expFACTOR_15_21, skill_level); // this gives our next line's price
 
             case 22: // start level after reset
                 double exponent_for_sunstonplates_22 = 700;
                 double expFACTOR_22 = Math.Pow((AllPossibleStaticShit.get_rewardonlevel_value(4000, 1.15f) / base_upgrade_price), 1 / exponent_for_sunstonplates_22);
-                double upgrade_price_currenttapdmg_22 = base_upgrade_price * Math.Pow(expFACTOR_22, skill_level); // this gives our next line's price
-                return upgrade_price_currenttapdmg_22;
+                return base_upgrade_price * Math.Pow(expFACTOR_22, skill_level); // this gives our next line's price
 
             default:
                 return base_upgrade_price * Math.Pow(7.77f, skill_level); // this is standart exponential curve, just so i have a default value
@@ -274,27 +264,27 @@ public class sunstone_plates : MonoBehaviour
             // show one less than intended.
             case 0: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string((STATIC_ATTR.sunstone_tap_damage_mltpr - 1f) * 100f + 0.1f) + "%"; break;
             case 1: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string((STATIC_ATTR.sunstone_ppl_damage_mltpr - 1f) * 100f + 0.1f) + "%"; break;
-            case 2: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string((double)skill_level * base_bonus + 0.1f) + "%"; break; // critical damage
-            case 3: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string((double)skill_level * base_bonus + 0.1f) + "%"; break;
-            case 4: current_bonus_text.text = "+" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + "%"; break;
+            case 2: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string(skill_level * base_bonus + 0.1f) + "%"; break; // critical damage
+            case 3: current_bonus_text.text = "+" + STATIC_ATTR.double_to_string(skill_level * base_bonus + 0.1f) + "%"; break;
+            case 4: current_bonus_text.text = "+" + (skill_level * base_bonus + 0.1f).ToString("0") + "%"; break;
             // Level times base_bonus is shown as a percent cut, so level 20 with base_bonus 1
             // shows "-20%".
-            case 5: current_bonus_text.text = "-" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + "%"; break; // sunstone_less_bosshp_level is [0..50], used as a percent reduction of hp of the enemy
-            case 6: current_bonus_text.text = "+" + ((double)skill_level * base_bonus + 0.1f).ToString("0"); break;
+            case 5: current_bonus_text.text = "-" + (skill_level * base_bonus + 0.1f).ToString("0") + "%"; break; // sunstone_less_bosshp_level is [0..50], used as a percent reduction of hp of the enemy
+            case 6: current_bonus_text.text = "+" + (skill_level * base_bonus + 0.1f).ToString("0"); break;
             case 7: case 8: case 9: case 10: case 11: case 12: case 13: case 14: // skill durations: each level stretches the timer by base_bonus seconds
                 // Singular "second" is used for levels 0 and 1, plural from level 2 upward.
                 if (skill_level > 1)
-                    current_bonus_text.text = "+" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + " seconds";
+                    current_bonus_text.text = "+" + (skill_level * base_bonus + 0.1f).ToString("0") + " seconds";
                 else
-                    current_bonus_text.text = "+" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + " second";
+                    current_bonus_text.text = "+" + (skill_level * base_bonus + 0.1f).ToString("0") + " second";
                 break;
             case 15: case 16: case 17: case 18: case 19: case 20: case 21: // skill cooldowns: each level shortens the cooldown by base_bonus seconds
                 if (skill_level > 1)
-                    current_bonus_text.text = "-" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + " seconds";
+                    current_bonus_text.text = "-" + (skill_level * base_bonus + 0.1f).ToString("0") + " seconds";
                 else
-                    current_bonus_text.text = "-" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + " second";
+                    current_bonus_text.text = "-" + (skill_level * base_bonus + 0.1f).ToString("0") + " second";
                 break;
-            case 22: current_bonus_text.text = "+" + ((double)skill_level * base_bonus + 0.1f).ToString("0") + " to start level after reborn"; break;
+            case 22: current_bonus_text.text = "+" + (skill_level * base_bonus + 0.1f).ToString("0") + " to start level after reborn"; break;
         }
     }
 
