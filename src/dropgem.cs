@@ -16,7 +16,7 @@ public class dropgem : MonoBehaviour {
 	
 	float cond2_timer;
 	float live_timer = 8.0f;
-	float ttt = 1.0f;
+	float fly_time_left = 1.0f;
 	int fly_to_moneytext_flag=0;
 
 
@@ -42,15 +42,15 @@ public class dropgem : MonoBehaviour {
 	void FixedUpdate () {
 		
 		if (fly_to_moneytext_flag == 1) {
-			// Speed ramps from 5 to 55 as ttt falls from 1 to 0; at ttt 0.5 it is 30.
-			speed = Mathf.Lerp (5.0f, 55.0f, (1.0f - ttt) / 1.0f);
+			// Speed ramps from 5 to 55 as fly_time_left falls from 1 to 0; at 0.5 it is 30.
+			speed = Mathf.Lerp (5.0f, 55.0f, 1.0f - fly_time_left);
 			float step = speed * Time.deltaTime;
-			if (ttt > 0) {
-				ttt -= Time.deltaTime;
+			if (fly_time_left > 0) {
+				fly_time_left -= Time.deltaTime;
 			}
-			else{ttt = 0;
+			else{fly_time_left = 0;
 			}
-			trans.position = Vector2.MoveTowards ((Vector2)trans.position, STATIC_ATTR.money_text_position, step);
+			trans.position = Vector2.MoveTowards (trans.position, STATIC_ATTR.money_text_position, step);
 			
 		}
 		
@@ -66,7 +66,7 @@ public class dropgem : MonoBehaviour {
 			coll.isTrigger = false;
 			live_timer = Random.Range (8.0f, 12.0f);
 			STATIC_ATTR.gems ++;
-			ttt=1.0f;
+			fly_time_left=1.0f;
 			CoinCounter.Play_coingainsound();
 			ObjectPoolExtensions.Recycle(this.gameObject);
 		}

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One floating damage number taken from a pool; it drifts toward a point above the spawn centre
-/// while fading to ToColor, then returns to the pool after full_ttt seconds.
+/// while fading to ToColor, then returns to the pool after full_life_time seconds.
 /// </summary>
 public class tap_dmg_show : MonoBehaviour
 {
@@ -21,8 +21,8 @@ public class tap_dmg_show : MonoBehaviour
     private Outline outln;
 
     private float speed;
-    private float ttt = 1f;
-    private float full_ttt;
+    private float life_time_left = 1f;
+    private float full_life_time;
 
     void Awake()
     { 
@@ -33,7 +33,7 @@ public class tap_dmg_show : MonoBehaviour
 
         // Remembers the starting lifetime and colours so each reuse from the pool can interpolate
         // from the same values.
-        full_ttt = ttt;
+        full_life_time = life_time_left;
         base_color = txt.color;
         outline_base_color = outln.effectColor;
     }
@@ -59,16 +59,16 @@ public class tap_dmg_show : MonoBehaviour
 
         // Progress runs from 0 at spawn to 1 at expiry, so speed falls from 6.3 to 0 while the
         // colours blend fully into ToColor.
-        speed = Mathf.Lerp(6.3f, 0f, (full_ttt - ttt) / full_ttt); // making speed change from 6.3 to 0
-        txt.color = Color.Lerp(base_color, ToColor, (full_ttt - ttt) / full_ttt); // or from our x color to our teal color
-        outln.effectColor = Color.Lerp(outline_base_color, ToColor, (full_ttt - ttt) / full_ttt); // or from our x color to our teal color
+        speed = Mathf.Lerp(6.3f, 0f, (full_life_time - life_time_left) / full_life_time); // making speed change from 6.3 to 0
+        txt.color = Color.Lerp(base_color, ToColor, (full_life_time - life_time_left) / full_life_time); // or from our x color to our teal color
+        outln.effectColor = Color.Lerp(outline_base_color, ToColor, (full_life_time - life_time_left) / full_life_time); // or from our x color to our teal color
         float step = speed * Time.deltaTime; // calculate distance to move
-        if (ttt > 0f) ttt -= Time.deltaTime;
+        if (life_time_left > 0f) life_time_left -= Time.deltaTime;
         else
         {
             // The lifetime is restored before recycling so the next spawn of this object starts a
             // full fade.
-            ttt = full_ttt;
+            life_time_left = full_life_time;
             gameObject.Recycle();
         }
         recttrans.position = Vector2.MoveTowards(recttrans.position, new_position, step);
