@@ -99,10 +99,11 @@ public static class Scene
 			make ("bonus", plate, typeof(Text));
 			make ("icon", plate, typeof(Image));
 			make ("price", make ("buy_button", plate, typeof(Image)), typeof(Text));
-			plates.Add (plate.GetComponent<sunstone_plates> ());
-			plates [plates.Count - 1].plate_index = index;
-			plates [plates.Count - 1].base_upgrade_price = 10;
-			plates [plates.Count - 1].base_bonus = 1;
+			var shop_plate = plate.GetComponent<sunstone_plates> ();
+			shop_plate.plate_index = index;
+			shop_plate.base_upgrade_price = 10;
+			shop_plate.base_bonus = 1;
+			plates.Add (shop_plate);
 		}
 		var balance = make ("sunstones", null, typeof(Text), typeof(sunstones_shop));
 		balance.GetComponent<sunstones_shop> ().sunstones_count = balance.GetComponent<Text> ();
